@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class sChange_4 : MonoBehaviour
+{
+    public static bool spawn_button4 = false;
+
+    public void Click()
+    {
+        spawn_button4 = true;
+        // Hides player one's pick panel so no second character is picked while this one lives.
+        characterSpawn.sb1.SetActive(false);
+    }
+}

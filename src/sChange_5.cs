@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class sChange_5 : MonoBehaviour
+{
+    public static bool spawn_button5 = false;
+
+    public void Click()
+    {
+        spawn_button5 = true;
+        // Hides player two's pick panel so no second character is picked while this one lives.
+        characterSpawn.sb2.SetActive(false);
+    }
+}
