@@ -49,7 +49,11 @@ public class Game
         var text = new StringBuilder();
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
         int frames = 1;
-        if (words.Count > 0 && words[^1].StartsWith('x') && int.TryParse(words[^1][1..], out frames)) words.RemoveAt(words.Count - 1);
+        if (words.Count > 0 && words[^1].StartsWith('x') && int.TryParse(words[^1][1..], out var count))
+        {
+            frames = count;
+            words.RemoveAt(words.Count - 1);
+        }
         var held = new List<KeyCode>();
         if (words.FirstOrDefault() == "click")
         {
@@ -113,6 +117,8 @@ public class Game
     {
         int player = name[2] - '0';
         var root = new GameObject(name);
+        // With these, a jump clears the 5 units to the platform above and a dash of 900 slows down
+        // and stops after about 9 units.
         var body = root.AddComponent<Rigidbody>();
         body.mass = 2;
         body.drag = 1;
@@ -132,7 +138,7 @@ public class Game
         if (name[0] == 'T') values["att_point"] = Box(Child(root, "att_point", 1.1f, 1), $"T_attack{player}", true, new Vector3(1.2f, 1.6f));
         else values["bullet"] = Shot($"{name[0]}_bullet({player})", player);
         if (name[0] == 'K') values["boombullet"] = Shot($"K_boom({player})", player);
-        if (name[0] == 'L') values["wall"] = Prefab(Box(new GameObject("wall"), "ground", false, new Vector3(1, 2)));
+        if (name[0] == 'L') values["wall"] = Engine.Prefab(Box(new GameObject("wall"), "ground", false, new Vector3(1, 2)));
         foreach (var type in scripts[name])
         {
             var script = root.AddComponent(type);
@@ -141,17 +147,15 @@ public class Game
             foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
                 if (values.TryGetValue(field.Name, out var value)) field.SetValue(script, value);
         }
-        return Prefab(root);
+        return Engine.Prefab(root);
     }
 
     static GameObject Shot(string tag, int player)
     {
         var shot = Box(new GameObject(tag), tag, true, new Vector3(0.4f, 0.2f));
         shot.AddComponent(player == 1 ? typeof(bulletspeed) : typeof(bullet));
-        return Prefab(shot);
+        return Engine.Prefab(shot);
     }
-
-    static GameObject Prefab(GameObject go) => Engine.Prefab(go);
 
     static GameObject Child(GameObject parent, string name, float x, float y)
     {
