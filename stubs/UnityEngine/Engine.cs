@@ -72,14 +72,15 @@ namespace UnityEngine
                 waiting.Add((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
         }
 
-        static void Send(string message)
+        /// <summary>Wakes and starts each active script that is not yet, then sends it the message, if any.</summary>
+        internal static void Send(string message)
         {
             foreach (var go in Objects())
                 foreach (var component in go.components.ToArray())
                     if (component is MonoBehaviour script && go.activeInHierarchy)
                     {
                         script.Begin();
-                        script.Send(message);
+                        if (message != null) script.Send(message);
                     }
         }
 

@@ -36,9 +36,7 @@ namespace UnityEngine.SceneManagement
             pending = null;
             Engine.roots.Clear();
             builders[active.buildIndex]();
-            foreach (var go in Engine.Objects())
-                foreach (var component in go.components.ToArray())
-                    (component as MonoBehaviour)?.Begin();
+            Engine.Send(null);
         }
     }
 }
