@@ -37,7 +37,7 @@ public GameObject shotPoint;
 		oj.transform.position = shotPoint.transform.position;
 		// The aim angle is from the shot point to the aim point in the XY plane, in radians.
 		float angle = Mathf.Atan2(point.transform.position.y - shotPoint.transform.position.y,point.transform.position.x -shotPoint.transform.position.x);
-		// 57.29578 converts radians to degrees, so a point straight above gives 90.
-		oj.transform.Rotate(new Vector3(0, 0, 57.29578f * angle));
+		// Rad2Deg converts radians to degrees, so a point straight above gives 90.
+		oj.transform.Rotate(new Vector3(0, 0, Mathf.Rad2Deg * angle));
 	}
 }
