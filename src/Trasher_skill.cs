@@ -24,11 +24,11 @@ public class Trasher_skill : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.L))
         {
-            if (cancrush) StartCoroutine(Makecursh());
+            if (cancrush) StartCoroutine(Makecrush());
         }
     }
 
-    IEnumerator Makecursh()
+    IEnumerator Makecrush()
     {
         cancrush = false;
         // If armpoint and body share the same x, there is no dash and no attack, but the cooldown

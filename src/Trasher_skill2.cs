@@ -24,11 +24,11 @@ public class Trasher_skill2 : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.Keypad6))
         {
-            if (cancrush) StartCoroutine(Makecursh());
+            if (cancrush) StartCoroutine(Makecrush());
         }
     }
 
-    IEnumerator Makecursh()
+    IEnumerator Makecrush()
     {
         cancrush = false;
         // If armpoint and body share the same x, there is no dash and no attack, but the cooldown
