@@ -38,7 +38,7 @@ public class Kim_skill2 : MonoBehaviour
         // Atan2 gives the angle from shotPoint to point; for example a target up and to the right
         // at equal distances gives 45 degrees.
         float rad = Mathf.Atan2(point.transform.position.y - shotPoint.transform.position.y, point.transform.position.x - shotPoint.transform.position.x);
-        Bullet.transform.Rotate(new Vector3(0, 0, Mathf.Rad2Deg * (rad))); //총구와 조준점 각도 계산 후 총알 돌리기
+        Bullet.transform.Rotate(new Vector3(0, 0, Mathf.Rad2Deg * rad)); //총구와 조준점 각도 계산 후 총알 돌리기
         yield return new WaitForSeconds(3.0f);
         canboom = true;
     }
