@@ -192,13 +192,10 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    /// <summary>Keeps the parameters it is given; no animation is played.</summary>
+    /// <summary>Plays no animation, so the parameters it is given go nowhere.</summary>
     public class Animator : Component
     {
-        readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
-
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var value) && value;
+        public void SetBool(string name, bool value) { }
+        public void SetTrigger(string name) { }
     }
 }

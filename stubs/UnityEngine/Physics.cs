@@ -10,8 +10,7 @@ namespace UnityEngine
     {
         public float mass = 1f;
         public float drag;
-        public bool useGravity = true;
-        public Vector3 velocity;
+        internal Vector3 velocity;
         internal Vector3? moveTo;
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) =>
@@ -116,7 +115,7 @@ namespace UnityEngine
                 if (body == null) continue;
                 if (body.moveTo.HasValue) go.transform.position = body.moveTo.Value;
                 body.moveTo = null;
-                if (body.useGravity) body.velocity.y += gravity * dt;
+                body.velocity.y += gravity * dt;
                 body.velocity *= System.Math.Max(0, 1 - body.drag * dt);
                 go.transform.position += body.velocity * dt;
                 var own = go.GetComponent<Collider>();
