@@ -48,12 +48,10 @@ namespace UnityEngine
             Send("Update");
             foreach (var (owner, routine, time) in waiting.ToArray())
             {
-                if (!owner.gameObject.activeInHierarchy) waiting.RemoveAll(w => w.routine == routine);
-                else if (time <= Time.time + slack)
-                {
-                    waiting.RemoveAll(w => w.routine == routine);
-                    Resume(owner, routine);
-                }
+                bool active = owner.gameObject.activeInHierarchy;
+                if (active && time > Time.time + slack) continue;
+                waiting.Remove((owner, routine, time));
+                if (active) Resume(owner, routine);
             }
             foreach (var (target, time) in destroys.ToArray())
             {
